@@ -83,7 +83,7 @@ public static class Player
 		return label;
 	}
 
-	static GameObject Find(string name) => GameObject.Live.Find(g => g.name == name);
+	public static GameObject Find(string name) => GameObject.Live.Find(g => g.name == name);
 
 	// Runs one input line, then one frame, and returns what a player would see.
 	public static string Step(string line)

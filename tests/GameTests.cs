@@ -25,22 +25,20 @@ public class GameTests
 		}
 	}
 
-	static GameObject Find(string name) => GameObject.Live.Find(g => g.name == name);
-
-	static Rigidbody2D Ball => Find("Ball").GetComponent<Rigidbody2D>();
+	static Rigidbody2D Ball => Player.Find("Ball").GetComponent<Rigidbody2D>();
 
 	[Fact]
 	public void ArrowsMoveThePaddleAndTheBallOnIt()
 	{
 		Load(1);
 		Player.Step("LeftArrow");
-		Assert.Equal(-10 / 60f, Find("Paddle").transform.position.x, 4);
+		Assert.Equal(-10 / 60f, Player.Find("Paddle").transform.position.x, 4);
 		for (int i = 0; i < 100; i++)
 		{
 			Player.Step("RightArrow");
 		}
-		Assert.Equal(7.93f, Find("Paddle").transform.position.x);
-		Assert.Equal(7.93f, Find("Ball").transform.position.x);
+		Assert.Equal(7.93f, Player.Find("Paddle").transform.position.x);
+		Assert.Equal(7.93f, Player.Find("Ball").transform.position.x);
 	}
 
 	[Fact]
@@ -75,9 +73,9 @@ public class GameTests
 	{
 		Load(1);
 		Player.Step("hit Paddle Brick1");
-		Assert.NotNull(Find("Brick1"));
+		Assert.NotNull(Player.Find("Brick1"));
 		Assert.Contains("Score: 1", Player.Step("hit Ball Brick1"));
-		Assert.Null(Find("Brick1"));
+		Assert.Null(Player.Find("Brick1"));
 		Player.Step("hit Ball Brick2");
 		Player.Step("hit Ball Brick3");
 		Assert.EndsWith("scene 2\n", printed.ToString());
@@ -91,7 +89,7 @@ public class GameTests
 		Assert.Contains("Lives: 2", Player.Step("hit Ball KillBox"));
 		Assert.Contains("sound bass", printed.ToString());
 		Assert.DoesNotContain(lost.gameObject, GameObject.Live);
-		Assert.Equal(Find("Paddle").transform, Ball.transform.parent);
+		Assert.Equal(Player.Find("Paddle").transform, Ball.transform.parent);
 		Player.Step("hit Ball KillBox");
 		Assert.DoesNotContain("scene 3", printed.ToString());
 		Player.Step("hit Ball KillBox");
@@ -102,7 +100,7 @@ public class GameTests
 	public void TShakesTheCameraForAWhile()
 	{
 		Load(1);
-		var camera = Find("Main Camera").transform;
+		var camera = Player.Find("Main Camera").transform;
 		Player.Step("T");
 		Assert.NotEqual(new Vector3(0, 0, -100), camera.position);
 		for (int i = 0; i < 5; i++)
