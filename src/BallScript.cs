@@ -23,8 +23,8 @@ public class BallScript : MonoBehaviour
 			// Unparenting first lets the ball move on its own instead of following its parent.
 			transform.SetParent(null);
 			GetComponent<Rigidbody2D>().isKinematic = false;
-			// Force is scaled by frame time, so launch strength varies with frame rate.
-			GetComponent<Rigidbody2D>().AddForce(new Vector2(1, 1) * Time.deltaTime * force);
+			// One push, not scaled by frame time, so the launch is the same at any frame rate.
+			GetComponent<Rigidbody2D>().AddForce(new Vector2(1, 1) * force);
 			
 			gameStarted = true;
 		}

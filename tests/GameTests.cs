@@ -50,11 +50,11 @@ public class GameTests
 		Player.Step("");
 		Assert.Null(Ball.transform.parent);
 		Assert.False(Ball.isKinematic);
-		Assert.Equal(Time.deltaTime * 3000, Ball.velocity.x);
-		Assert.Equal(Time.deltaTime * 3000, Ball.velocity.y);
+		Assert.Equal(3000, Ball.velocity.x);
+		Assert.Equal(3000, Ball.velocity.y);
 		Player.Step("Space");
 		Player.Step("");
-		Assert.Equal(Time.deltaTime * 3000, Ball.velocity.y);
+		Assert.Equal(3000, Ball.velocity.y);
 	}
 
 	[Fact]
